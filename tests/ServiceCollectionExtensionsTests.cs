@@ -27,7 +27,7 @@ namespace BelteLin.Actors.Dapr.Tests
                 .AddJyActors(options => options.Actors.RegisterJyActor<CounterActor>(configuration))
                 .BuildServiceProvider();
 
-            var proxy = (ActorProxy)(object)provider.GetRequiredService<ICreateActorProxyFactory>().CreateActorProxy<ICounterActor>("a");
+            var proxy = (ActorProxy)provider.GetRequiredService<ICreateActorProxyFactory>().CreateActorProxy<ICounterActor>("a");
             var registration = Assert.Single(provider.GetRequiredService<IOptions<ActorRuntimeOptions>>().Value.Actors);
 
             Assert.Equal(expected, registration.Type.ActorTypeName);
