@@ -18,12 +18,12 @@ namespace Microsoft.Extensions.DependencyInjection
             return services;
         }
          
-        public static ActorRegistrationCollection RegisterJyActor<TActor>(this ActorRegistrationCollection actors,IConfiguration _configuration) where TActor : Actor
+        public static ActorRegistrationCollection RegisterJyActor<TActor>(this ActorRegistrationCollection actors,IConfiguration configuration) where TActor : Actor
         {
            var typeName=typeof(TActor).Name; 
            // The "Actors:<class name>" setting overrides the registered actor type; without it the
            // class name is used.
-           var actorType = _configuration.GetValue("Actors:" + typeName, typeName);
+           var actorType = configuration.GetValue("Actors:" + typeName, typeName);
            actors.RegisterActor<TActor>(actorType);
            return actors;
         }
